@@ -38,16 +38,14 @@ namespace SMI2ClosedCaption
             
             ProcessStartInfo converterInfo = new ProcessStartInfo(getFilepath(arrFileName[0]) + "\\smi2srt2.exe");
             converterInfo.WorkingDirectory = getFilepath(arrFileName[0]);
-            Process.Start(converterInfo);
+            Process.Start(converterInfo).WaitForExit();
 
             if(!isAlreadyExist)
             {
-                // The copied converter is deleted right after launch, and the file is removed only
+                // The copied converter is deleted once it has finished, and the file is removed only
                 // when this handler placed it there.
                 File.Delete(getFilepath(arrFileName[0]) + "\\smi2srt2.exe");
             }
-            // Process.Start does not wait for smi2srt2.exe to finish; this fixed one-second pause
-            // is the only delay before the .srt polling below starts.
             Thread.Sleep(1000);
 
             foreach (string fileName in arrFileName)
@@ -56,12 +54,10 @@ namespace SMI2ClosedCaption
                 if(Path.GetExtension(fileName).Equals(".mp4", StringComparison.OrdinalIgnoreCase))
                 {
                     FileInfo srtFile = new FileInfo(getFilenameWithoutExt(fileName) + ".srt");
-                    // Polls every second with no limit; if no matching .srt ever appears, the UI
-                    // thread blocks here forever.
-                    while(!srtFile.Exists)
+                    // The converter has finished: an .mp4 without its .srt is skipped.
+                    if(!srtFile.Exists)
                     {
-                        Thread.Sleep(1000);
-                        srtFile.Refresh();
+                        continue;
                     }
                     Process p = new Process();
 
