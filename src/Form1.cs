@@ -46,7 +46,6 @@ namespace SMI2ClosedCaption
                 // when this handler placed it there.
                 File.Delete(getFilepath(arrFileName[0]) + "\\smi2srt2.exe");
             }
-            Thread.Sleep(1000);
 
             foreach (string fileName in arrFileName)
             {
