@@ -35,9 +35,9 @@ namespace SMI2ClosedCaption.Tests
 
             Drop(dir, "a.mp4", "b.mp4", "c.txt");
 
-            string srt = File.ReadAllText(Path.Combine(dir, "a.srt"));
-            Assert.Contains("00:00:00,000 --> 00:00:00,800\n안녕하세요", srt.Replace("\r", ""));
-            Assert.Contains("00:00:01,000 --> 00:00:01,800\n두 번째 자막", srt.Replace("\r", ""));
+            string srt = File.ReadAllText(Path.Combine(dir, "a.srt")).Replace("\r", "");
+            Assert.Contains("00:00:00,000 --> 00:00:00,800\n안녕하세요", srt);
+            Assert.Contains("00:00:01,000 --> 00:00:01,800\n두 번째 자막", srt);
             Assert.Equal("kor", SubtitleLanguages(Path.Combine(dir, "a.mp4")));
             Assert.Equal("", SubtitleLanguages(Path.Combine(dir, "b.mp4")));
             Assert.False(File.Exists(Path.Combine(dir, "b.srt")));
@@ -73,7 +73,6 @@ namespace SMI2ClosedCaption.Tests
             MethodInfo onDragDrop = typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
             Task drop = Task.Run(() => onDragDrop.Invoke(panel, new object[] { args }));
             Assert.True(drop.Wait(TimeSpan.FromSeconds(60)), "the drop handler did not return");
-            drop.Wait();
         }
 
         static string SubtitleLanguages(string mp4)
