@@ -38,7 +38,10 @@ namespace SMI2ClosedCaption
             
             ProcessStartInfo converterInfo = new ProcessStartInfo(getFilepath(arrFileName[0]) + "\\smi2srt2.exe");
             converterInfo.WorkingDirectory = getFilepath(arrFileName[0]);
-            Process.Start(converterInfo).WaitForExit();
+            using (Process converter = Process.Start(converterInfo))
+            {
+                converter.WaitForExit();
+            }
 
             if(!isAlreadyExist)
             {
@@ -67,6 +70,7 @@ namespace SMI2ClosedCaption
                     p.StartInfo.Arguments = "-add \"" + getFilenameWithoutExt(fileName) + ".srt\":lang=ko:hdlr=sbtl \"" + fileName + "\"";
 
                     p.Start();
+                    p.Dispose();
 
                     // mp4box runs without being awaited, so this five-second pause is the only
                     // spacing between successive muxes.
@@ -100,7 +104,7 @@ namespace SMI2ClosedCaption
                 targetEncoding = "UTF-32";
             }
 
-            String processStr = "start /D \"" + getFilepath(filename) + "\" iconv.exe -t utf-8 -f " + targetEncoding + " \"" + getFilenameWithoutExt(filename) + ".srt\" > \"" + getFilenameWithoutExt(filename) + ".srt\"";
+            String processStr = "start /WAIT /D \"" + getFilepath(filename) + "\" iconv.exe -t utf-8 -f " + targetEncoding + " \"" + getFilenameWithoutExt(filename) + ".srt\" > \"" + getFilenameWithoutExt(filename) + ".srt.tmp\" && move /Y \"" + getFilenameWithoutExt(filename) + ".srt.tmp\" \"" + getFilenameWithoutExt(filename) + ".srt\"";
 
             Process.Start("cmd.exe", "/c " + processStr);
         }
